@@ -4,7 +4,7 @@ using VisualStyleState = System.Windows.Forms.VisualStyles.VisualStyleState;
 using GarleTra.SharedControls;
 using Xunit;
 
-//FlatButton switches the process-wide visual style state
+//the FlatButton tests switch the process-wide visual style state
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace GarleTra.Library.Tests
