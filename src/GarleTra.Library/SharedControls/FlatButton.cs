@@ -273,7 +273,7 @@ namespace GarleTra.SharedControls
 					}
 				}
 			}
-			RectangleF rect= new RectangleF((float)0,(float)0, (float)this.Width, (float)this.Height);
+			RectangleF rect= new RectangleF(0, 0, this.Width, this.Height);
 			// Draw the actual text.
 			e.Graphics.DrawString( this.Text, this.Font,
 				(this.Enabled)?new SolidBrush(this.ForeColor):
