@@ -36,12 +36,12 @@ namespace GarleTra.Interfaces
 			SupportDragDrop = false;
 			SupportedDragDropTypes = new Type[0];
 			Closeable = true;
-			Collapsible = (dwd == WindowType.Document)?false:true;
-			CanDockLeft = (dwd == WindowType.Document)?false:true;
-			CanDockRight = (dwd == WindowType.Document)?false:true;
-			CanDockBottom = (dwd == WindowType.Document)?false:true;
-			CanDockTop = (dwd == WindowType.Document)?false:true;
-			OptionsButton = (dwd == WindowType.Document)?false:true;
+			Collapsible = dwd != WindowType.Document;
+			CanDockLeft = dwd != WindowType.Document;
+			CanDockRight = dwd != WindowType.Document;
+			CanDockBottom = dwd != WindowType.Document;
+			CanDockTop = dwd != WindowType.Document;
+			OptionsButton = dwd != WindowType.Document;
 			TabbedIcon = ti;
 			ShowOnStartup = true;
 			AddToWindowList = true;
